@@ -1,0 +1,54 @@
+using System;
+using UnityEngine;
+using Object = UnityEngine.Object;
+
+[Serializable]
+public class MousePos3 : MonoBehaviour
+{
+    public GUITexture aim;
+    int picW;
+    int picH;
+
+	public MousePos3()
+	{
+		picW = 60;
+		picH = 60;
+	}
+
+    public override void Awake()
+    {
+    }
+
+    public override void Start()
+    {
+        Cursor.visible = false;
+    }
+
+    public override void Update()
+    {
+        var mousePosition = Input.mousePosition;
+        var aimCenterX = picW / 2;
+        var aimCenterY = picH / 2;
+
+// display our mouse x, y on the screen
+        GetComponent<GUIText>().text = mousePosition.ToString();
+
+        var aimPositionX = mousePosition.x - aimCenterX;
+        var insetX = aim.pixelInset;
+        insetX.x = aimPositionX;
+        aim.pixelInset = insetX;
+        var aimPositionY = mousePosition.y - aimCenterY;
+        var insetY = aim.pixelInset;
+        insetY.y = aimPositionY;
+        aim.pixelInset = insetY;
+    }
+
+    public override void OnGUI()
+    {
+    }
+
+    public override void Main()
+    {
+    }
+
+}
