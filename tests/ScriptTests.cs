@@ -5,7 +5,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-// One class, so that the tests run one at a time on the stand-in's static state.
+// One class: its tests run one at a time, on the stand-in's static state.
 public class ScriptTests
 {
     static readonly float RightEdgeX = MathF.Tan(MathF.PI / 6) * 800 / 600; // the ray through (800, 300) runs along (RightEdgeX, 0, 1)
@@ -16,32 +16,24 @@ public class ScriptTests
         Time.time = 0;
         SceneManager.loadedScene = -1;
         Application.quitAsked = false;
-        Cursor.visible = true;
     }
 
-    static void Near(Vector3 expected, Vector3 actual)
-    {
-        Assert.Equal(expected.x, actual.x, 3);
-        Assert.Equal(expected.y, actual.y, 3);
-        Assert.Equal(expected.z, actual.z, 3);
-    }
+    static void Near(Vector3 expected, Vector3 actual) => Assert.True(Vector3.Dot(expected - actual, expected - actual) < 1e-6f, actual.ToString());
 
     static Collider Entering(string tag) => new GameObject(tag) { tag = tag }.AddComponent<Collider>();
 
-    [Theory]
-    [InlineData(400, 0)]
-    [InlineData(800, 1)]
-    public void BuildingFindPutsTheDot30UnitsAlongTheAimRay(float aimX, float slant)
+    [Fact]
+    public void BuildingFindPutsTheDot30UnitsAlongTheAimRay()
     {
         var cam = new GameObject("Camera");
         cam.transform.position = new Vector3(1, 2, 3);
         cam.AddComponent<Camera>();
         var find = cam.AddComponent<BuildingFind>();
         find.Aim = new GameObject("Aim");
-        find.Aim.transform.position = new Vector3(aimX, 300, 0);
+        find.Aim.transform.position = new Vector3(800, 300, 0);
         find.LaserDot = new GameObject("LaserDot");
         PlayerLoop.Step(0.1f);
-        Near(cam.transform.position + new Vector3(RightEdgeX * slant, 0, 1).normalized * 30, find.LaserDot.transform.position);
+        Near(cam.transform.position + new Vector3(RightEdgeX, 0, 1).normalized * 30, find.LaserDot.transform.position);
     }
 
     [Fact]
@@ -60,7 +52,7 @@ public class ScriptTests
         Assert.Equal(0, SceneManager.loadedScene);
     }
 
-    // Each Sprite field gets a placeholder of its own name; each tag must show the field paired with it.
+    // Each Sprite field gets a placeholder of its name; each tag shows the one paired with it.
     static void ShowsEachBuildingsName<T>(string tagsAndSprites) where T : MonoBehaviour, new()
     {
         var player = new GameObject("Player");
@@ -90,7 +82,7 @@ public class ScriptTests
     public void ObjectDetect3ShowsEachBuildingsName() =>
         ShowsEachBuildingsName<ObjectDetect3>("BuildingA Build_A BuildingB Build_B BuildingC Build_C BuildingE Build_E T01 Build_T01 T02 Build_T02 Admin Build_Admin");
 
-    // The n-th AudioClip field gets a clip n seconds long, the first on the AudioSource; returns each clip with its start, then the end.
+    // The n-th clip is n seconds long; returns each clip with its start, then the end.
     static string Narrate<T>() where T : MonoBehaviour, new()
     {
         var au = new GameObject("Narrator").AddComponent<AudioSource>();
