@@ -12,7 +12,7 @@ public class LaserDot : MonoBehaviour
     Transform cursorObject;
     Plane playerMovementPlane;
 
-    public override void Awake()
+    public void Awake()
     {
         mainCamera = Camera.main;
         cursorObject = transform;
@@ -21,11 +21,11 @@ public class LaserDot : MonoBehaviour
         playerMovementPlane = new Plane(TargetNormal, TargetPos);
     }
 
-    public override void Start()
+    public void Start()
     {
     }
 
-    public override void Update()
+    public void Update()
     {
         var mousePosition = Input.mousePosition;
         var mouseWorldPos = ScreenPointToWorldPointOnPlane(
@@ -49,7 +49,7 @@ public class LaserDot : MonoBehaviour
         plane.Raycast(ray, out dist);
         return ray.GetPoint(dist);
     }
-    public override void Main()
+    public void Main()
     {
     }
 

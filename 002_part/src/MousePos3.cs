@@ -15,16 +15,16 @@ public class MousePos3 : MonoBehaviour
 		picH = 60;
 	}
 
-    public override void Awake()
+    public void Awake()
     {
     }
 
-    public override void Start()
+    public void Start()
     {
         Cursor.visible = false;
     }
 
-    public override void Update()
+    public void Update()
     {
         var mousePosition = Input.mousePosition;
         var aimCenterX = picW / 2;
@@ -43,11 +43,11 @@ public class MousePos3 : MonoBehaviour
         aim.pixelInset = insetY;
     }
 
-    public override void OnGUI()
+    public void OnGUI()
     {
     }
 
-    public override void Main()
+    public void Main()
     {
     }
 
