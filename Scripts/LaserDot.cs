@@ -9,7 +9,7 @@ public class LaserDot : MonoBehaviour
     Vector3 TargetPos;
     Camera mainCamera;
     Transform cursorObject;
-    Plane playerMovementPlane;
+    Plane targetPlane;
 
     public void Awake()
     {
@@ -17,7 +17,7 @@ public class LaserDot : MonoBehaviour
         cursorObject = transform;
         TargetNormal = TargetTransform.forward;
         TargetPos = TargetTransform.position;
-        playerMovementPlane = new Plane(TargetNormal, TargetPos);
+        targetPlane = new Plane(TargetNormal, TargetPos);
     }
 
     public void Start()
@@ -28,7 +28,7 @@ public class LaserDot : MonoBehaviour
     {
         var mousePosition = Input.mousePosition;
         var mouseWorldPos = ScreenPointToWorldPointOnPlane(
-            mousePosition, playerMovementPlane, mainCamera
+            mousePosition, targetPlane, mainCamera
         );
         cursorObject.position = mouseWorldPos - new Vector3(0, 0, 0.01f);
         print(mouseWorldPos);
