@@ -33,11 +33,11 @@ public class ObjectDetect3 : MonoBehaviour
     void OnTriggerEnter(Collider other)
     {
         string tag = other.tag;
-        int r;
+        int index;
 
         if(tag!=null)
         {
-            Dictionary<string, int> td = new Dictionary<string, int>
+            Dictionary<string, int> tagIndex = new Dictionary<string, int>
             {
                 { "BuildingA", 0 },
                 { "BuildingB", 1 },
@@ -47,9 +47,9 @@ public class ObjectDetect3 : MonoBehaviour
                 { "T02", 5 },
                 { "Admin", 6 }
             };
-            if (td.TryGetValue(tag, out r))
+            if (tagIndex.TryGetValue(tag, out index))
             {
-                switch (r)
+                switch (index)
                 {
                     case 0: myImageComponent.sprite = Build_A; break;
                     case 1: myImageComponent.sprite = Build_B; break;
